@@ -430,8 +430,8 @@ namespace XrGeocoder
             int nCount = 0;
             double totx = 0, toty = 0;
             // Every <COORDINATE> element must hold "(a,b)", and all of them are averaged. The
-            // first number of each pair goes to Y and the second to X. For example, (10,20) and
-            // (12,22) give Y = 11, X = 21.
+            // first number of each pair (the longitude) goes to X and the second to Y. For
+            // example, (10,20) and (12,22) give X = 11, Y = 21.
             while (responseText.Length > nCurPos && (idx = responseText.IndexOf(strTagStart, nCurPos)) != -1)
             {
                 int nEndTag = responseText.IndexOf(strTagEnd, idx);
@@ -462,8 +462,8 @@ namespace XrGeocoder
             if (totx == 0 || toty == 0)
                 return false;
 
-            Y = totx / nCount;
-            X = toty / nCount;
+            X = totx / nCount;
+            Y = toty / nCount;
 
             // Null when the response has no FULL_ADDRESS element.
             fullAddress = GetValueFromXML("FULL_ADDRESS", responseText);
@@ -481,12 +481,13 @@ namespace XrGeocoder
         {
             XrMapLib.ITool Tool = new XrMapLib.ToolClass();
             XrMapLib.FieldSetDefine FieldSet = new XrMapLib.FieldSetDefineClass();
-            // For N input fields Count is N+4, so Columns 1..N+1 become fields. For example, with
-            // 3 inputs Count is 7 and columns 1..4 are used.
-            for (int i = 0; i < lvAddress.Columns.Count - 3; i++)
+            // For N input fields Count is N+4, so Columns 1..N and the last (상태) become the N+1
+            // fields that AddToSHPForGeocoding fills.
+            for (int i = 0; i < lvAddress.Columns.Count - 4; i++)
             {
                 FieldSet.AddStringField(lvAddress.Columns[i+1].Text, 64);
             }
+            FieldSet.AddStringField(lvAddress.Columns[lvAddress.Columns.Count-1].Text, 64);
 
             return Tool.CreateEsriShpFileHandler(SHPFileName, XrMapLib.XrShapeTypeEnum.Point, FieldSet);
         }
@@ -1210,6 +1211,7 @@ namespace XrGeocoder
                     lvAddress.Columns.RemoveAt(ncount - 2);
                     lvAddress.Columns.Add("경도", "경도");
                     lvAddress.Columns.Add("위도", "위도");
+                    lvAddress.Columns.Add("_State", "상태");
                 }
             }
             else
@@ -1220,6 +1222,7 @@ namespace XrGeocoder
                 {
                     lvAddress.Columns.RemoveAt(ncount - 1);
                     lvAddress.Columns.RemoveAt(ncount - 2);
+                    lvAddress.Columns.RemoveAt(ncount - 3);
                     lvAddress.Columns.Add("지번주소", "지번주소");
                     lvAddress.Columns.Add("도로명주소", "도로명주소");
                 }
