@@ -991,8 +991,8 @@ namespace XrGeocoder
 
         private void frmMain_Load(object sender, System.EventArgs e)
         {
-            // Setting the index here raises TextChanged, which shows the matching panel. No
-            // columns exist yet at this point.
+            // Setting the index here raises SelectedIndexChanged (Mono raises no TextChanged for
+            // it), which shows the matching panel. No columns exist yet at this point.
             this.cbMethod.SelectedIndex = 0;
             this.lvAddress.ShowItemToolTips = true;
 
