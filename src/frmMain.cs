@@ -1232,8 +1232,10 @@ namespace XrGeocoder
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             frmResult.bDoClose = true;
-            // Application.Exit ends the message loop for all open forms, including frmResult.
-            Application.Exit();
+            // Application.Exit ends the message loop for all open forms, including frmResult. It
+            // closes this form again, and Mono raises this handler for that too: exit only once.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
     }
 }
