@@ -89,9 +89,13 @@ namespace XrGeocoder
         /// <summary>
         /// Fits the view to the points, draws the tiles and then the points. A point at 0 on
         /// either axis is a failed row (ProcessingGeocoding never returns one) and is left out.
+        /// A hidden map is drawn when it is shown.
         /// </summary>
         public void MapUpdate()
         {
+            if (this.Visible == false)
+                return;
+
             List<POI> listShown = listPOI.FindAll(p => p.X != 0 && p.Y != 0);
             int nWidth = Math.Max(pbMap.ClientSize.Width, 1);
             int nHeight = Math.Max(pbMap.ClientSize.Height, 1);
