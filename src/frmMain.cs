@@ -398,11 +398,11 @@ namespace XrGeocoder
             string szRequestURL;
             if (bLocalTest==true)
             {
-                szRequestURL = "http://localhost:8080/Gp?command=gc;addr=" + Address;
+                szRequestURL = "http://localhost:8080/Gp?command=gc;addr=" + Uri.EscapeDataString(Address);
             }
             else
             {
-                szRequestURL = GEOCODER_SERVER_URL + "/Gp?command=gc;addr=" + Address;
+                szRequestURL = GEOCODER_SERVER_URL + "/Gp?command=gc;addr=" + Uri.EscapeDataString(Address);
             }
 
             String responseText;
@@ -533,8 +533,9 @@ namespace XrGeocoder
         {
             XrMapLib.ValueList valueList = new XrMapLib.ValueListClass();
             // Column 0 and the two coordinate columns are skipped, as in
-            // CreateSHPFileForReverseGeocoding.
-            for (int i = 0; i < subItem.Count; i++)
+            // CreateSHPFileForReverseGeocoding, and so is the spare last subitem, which has no
+            // column in the reverse layout.
+            for (int i = 0; i < subItem.Count - 1; i++)
             {
                 if (i == 0 || i == longitudeIndex || i == latitudeIndex) continue;
 
@@ -770,10 +771,14 @@ namespace XrGeocoder
             for (int i = 0; i < itemCount; i++)
             {
                 // The time window is rechecked only every 20 rows, because each check is a UDP
-                // round trip that can block for up to 3 s. Returning here ends the run at that
-                // row.
+                // round trip that can block for up to 3 s. Stopping here ends the run at that
+                // row, with the rows before it kept in the SHP.
                 if (i % 20 == 0 && IsEnableTimePeriod() == false)
+                {
+                    EnableControls(true);
+                    CloseSHPFileForGeocoding(SFH);
                     return;
+                }
 
                 // Rows 0..MAX_COUNT_WITHOUT_DELAY run without a pause, and every later row sleeps
                 // first. For example, MAX_COUNT_WITHOUT_DELAY = 100 puts the first pause before
@@ -904,7 +909,12 @@ namespace XrGeocoder
             for (int i = 0; i < itemCount; i++)
             {
                 // The reverse run rechecks the time window every 100 rows instead of every 20.
-                if (i % 100 == 0 && IsEnableTimePeriod() == false)return;
+                if (i % 100 == 0 && IsEnableTimePeriod() == false)
+                {
+                    EnableControls(true);
+                    CloseSHPFileForReverseGeocoding(SFH);
+                    return;
+                }
                 if (i > MAX_COUNT_WITHOUT_DELAY && bLocalTest == false) 
                     Thread.Sleep(DELAY_MICRO_SECONDS);
 
@@ -1111,13 +1121,16 @@ namespace XrGeocoder
                     {
                         long totalDownloadSize = rsp.ContentLength;
                         byte[] buf = new byte[4096];
+                        char[] chars = new char[System.Text.Encoding.UTF8.GetMaxCharCount(buf.Length)];
+                        // The decoder keeps a character that a read splits until its last byte comes.
+                        System.Text.Decoder decoder = System.Text.Encoding.UTF8.GetDecoder();
                         int size = 0;
                         do
                         {
                             size = stream.Read(buf, 0, buf.Length);
                             if (size > 0)
                             {
-                                sb.Append(System.Text.Encoding.UTF8.GetString(buf, 0, size));
+                                sb.Append(chars, 0, decoder.GetChars(buf, 0, size, chars, 0));
                             }
                         }
                         while (size != 0);
@@ -1141,14 +1154,16 @@ namespace XrGeocoder
                 ntpData[0] = 0x1B;              // LI = 0 (no warning), VN = 3 (IPv4 only), Mode = 3 (Client Mode);
                 // Time server's IP Address
                 IPEndPoint ep = new IPEndPoint(System.Net.Dns.GetHostEntry(host).AddressList[0], 123);
-                Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-                s.Connect(ep);
-                // Receive throws once 3000 ms pass without a reply. The catch below then reports
-                // bOK = false.
-                s.ReceiveTimeout = 3000;
-                s.Send(ntpData);
-                s.Receive(ntpData);
-                s.Close();
+                // Receive throws once 3000 ms pass without a reply. The socket is closed by using,
+                // and the catch below then reports bOK = false.
+                using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+                {
+                    s.Connect(ep);
+                    s.ReceiveTimeout = 3000;
+                    s.Send(ntpData);
+                    s.Receive(ntpData);
+                    s.Close();
+                }
 
                 const byte serverReplyTime = 40;
 

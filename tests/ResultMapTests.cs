@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using NetTopologySuite.IO.Esri;
 using Xunit;
 
 namespace XrGeocoder.Tests
@@ -61,15 +62,30 @@ namespace XrGeocoder.Tests
         }
 
         [Fact]
-        public void RunStopsOutsideTheUsableHours()
+        public void RunsStopOutsideTheUsableHoursWithTheFormUsableAndTheShapefileClosed()
         {
+            string dir = Ui.TempDir(), csv = Path.Combine(dir, "coords.csv");
+            File.WriteAllLines(csv, new[] { "경도,위도", "126.9784,37.5667" }, new UTF8Encoding(false));
             Ui.Run(ui =>
             {
                 frmMain.USEABLE_START_HOUR_TIME = frmMain.USEABLE_END_HOUR_TIME = (DateTime.Now.Hour + 12) % 24;
-                StartOnlineRun(ui, Ui.TempDir());
-                Assert.Equal("Geocoder-Xr은 " + frmMain.USEABLE_START_HOUR_TIME + "시부터 " + frmMain.USEABLE_END_HOUR_TIME + "시까지 사용할 수 있도록 설정되어 있습니다.\n", ui.Messages[1]);
+                string hours = "Geocoder-Xr은 " + frmMain.USEABLE_START_HOUR_TIME + "시부터 " + frmMain.USEABLE_END_HOUR_TIME + "시까지 사용할 수 있도록 설정되어 있습니다.\n";
+                StartOnlineRun(ui, dir);
+                Assert.Equal(hours, ui.Messages[1]);
                 Assert.Equal("", ui.Rows()[0][2]);
+                Assert.True(ui.Get<Button>("btnClose").Enabled);
+
+                ui.Get<ComboBox>("cbMethod").SelectedIndex = 1;
+                ui.FileToOpen = csv;
+                ui.Click("btnTxtFile");
+                ui.Get<ComboBox>("cbLatitudeField").SelectedItem = "위도";
+                ui.Get<TextBox>("tbResultFile").Text = Path.Combine(dir, "reverse.shp");
+                ui.Click("btnStart");
+                Assert.Equal(hours, ui.Messages[3]);
+                Assert.True(ui.Get<Button>("btnClose").Enabled);
             });
+            Assert.Empty(Shapefile.ReadAllFeatures(Path.Combine(dir, "out.shp")));
+            Assert.Empty(Shapefile.ReadAllFeatures(Path.Combine(dir, "reverse.shp")));
         }
     }
 }

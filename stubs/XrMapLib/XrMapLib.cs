@@ -109,14 +109,16 @@ namespace XrMapLib
             }
         }
 
-        // The values go into the fields in order; values past the last field are not written.
+        // The values go into the fields in order; false when their count is not the fields'.
         public bool AddPoint(double X, double Y, ValueList Values)
         {
             try
             {
                 List<string> values = ((ValueListClass)Values).Values;
+                if (values.Count != fields.Length)
+                    return false;
                 for (int i = 0; i < fields.Length; i++)
-                    Writer.Fields[i].Value = i < values.Count ? values[i] : null;
+                    Writer.Fields[i].Value = values[i];
                 Writer.Geometry = new Point(X, Y);
                 Writer.Write();
                 return true;
