@@ -258,7 +258,7 @@ namespace XrGeocoder {
             this.cbMethod.Name = "cbMethod";
             this.cbMethod.Size = new System.Drawing.Size(92, 23);
             this.cbMethod.TabIndex = 24;
-            this.cbMethod.SelectedIndexChanged += new System.EventHandler(this.cbMethod_TextChanged);
+            this.cbMethod.SelectedIndexChanged += new System.EventHandler(this.cbMethod_SelectedIndexChanged);
             // 
             // panelReverseGeocode
             // 

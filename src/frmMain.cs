@@ -1209,7 +1209,7 @@ namespace XrGeocoder
                            ((x & 0xff000000) >> 24));
         }
 
-        private void cbMethod_TextChanged(object sender, EventArgs e)
+        private void cbMethod_SelectedIndexChanged(object sender, EventArgs e)
         {
             int ncount = lvAddress.Columns.Count;
 
