@@ -300,19 +300,19 @@ namespace XrGeocoder
 
         public bool ProcessingReverseGeocoding(double longitude, double latitude, ref string parcelAddress, ref string roadAddress)
         {
-            string szRequestURL2 = GEOCODER_SERVER_URL + "/Gp?command=revgc;h=" + longitude.ToString() + ";v=" + latitude.ToString() + ";db=postgis";
+            string szRequestURL = GEOCODER_SERVER_URL + "/Gp?command=revgc;h=" + longitude.ToString() + ";v=" + latitude.ToString() + ";db=postgis";
 
             String responseText;
             try
             {
-                HttpWebRequest HttpWReq2 = WebRequest.Create(szRequestURL2) as HttpWebRequest;
-                HttpWReq2.Method = "GET";
+                HttpWebRequest HttpWReq = WebRequest.Create(szRequestURL) as HttpWebRequest;
+                HttpWReq.Method = "GET";
 
-                HttpWebResponse HttpWResp2 = HttpWReq2.GetResponse() as HttpWebResponse;
+                HttpWebResponse HttpWResp = HttpWReq.GetResponse() as HttpWebResponse;
 
-                StreamReader sr2 = new StreamReader(HttpWResp2.GetResponseStream());
-                responseText = sr2.ReadToEnd().Trim();
-                sr2.Close();
+                StreamReader sr = new StreamReader(HttpWResp.GetResponseStream());
+                responseText = sr.ReadToEnd().Trim();
+                sr.Close();
             }
             catch (Exception)
             {
