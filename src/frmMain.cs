@@ -21,7 +21,7 @@ namespace XrGeocoder
         /// These defaults stay in effect until the config is read, and 0..24 allows every hour.
         /// </summary>
         public static string TIME_SERVER = "";
-        public static int DELAY_MICRO_SECONDS = 0;
+        public static int DELAY_MILLISECONDS = 0;
         public static int MAX_COUNT_WITHOUT_DELAY = 0;
         public static int USEABLE_START_HOUR_TIME = 0;
         public static int USEABLE_END_HOUR_TIME = 24;
@@ -784,7 +784,7 @@ namespace XrGeocoder
                 // first. For example, MAX_COUNT_WITHOUT_DELAY = 100 puts the first pause before
                 // row 101. The value goes to Thread.Sleep, which counts milliseconds.
                 if (i > MAX_COUNT_WITHOUT_DELAY && bLocalTest==false)
-                    Thread.Sleep(DELAY_MICRO_SECONDS);
+                    Thread.Sleep(DELAY_MILLISECONDS);
 
                 progressBar.Increment(1);
                 // The loop runs on the UI thread, and DoEvents keeps the list and progress bar
@@ -916,7 +916,7 @@ namespace XrGeocoder
                     return;
                 }
                 if (i > MAX_COUNT_WITHOUT_DELAY && bLocalTest == false) 
-                    Thread.Sleep(DELAY_MICRO_SECONDS);
+                    Thread.Sleep(DELAY_MILLISECONDS);
 
                 progressBar.Increment(1);
                 Application.DoEvents();
@@ -1056,7 +1056,7 @@ namespace XrGeocoder
                     }
                     else if (strName.CompareTo("DelayMicroSecond") == 0)
                     {
-                        DELAY_MICRO_SECONDS = int.Parse(strValue);
+                        DELAY_MILLISECONDS = int.Parse(strValue);
                     }
                     else if (strName.CompareTo("MaxCountWithoutDelay") == 0)
                     {
