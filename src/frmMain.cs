@@ -1102,7 +1102,7 @@ namespace XrGeocoder
             {
                 rsp = (System.Net.HttpWebResponse)req.GetResponse();
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 return null;
             }
@@ -1119,7 +1119,6 @@ namespace XrGeocoder
                 {
                     try
                     {
-                        long totalDownloadSize = rsp.ContentLength;
                         byte[] buf = new byte[4096];
                         char[] chars = new char[System.Text.Encoding.UTF8.GetMaxCharCount(buf.Length)];
                         // The decoder keeps a character that a read splits until its last byte comes.
@@ -1135,7 +1134,7 @@ namespace XrGeocoder
                         }
                         while (size != 0);
                     }
-                    catch (System.IO.IOException e)
+                    catch (System.IO.IOException)
                     {
                         return null;
                     }
@@ -1189,7 +1188,7 @@ namespace XrGeocoder
                 bOK = true;
                 return networkDateTime.ToLocalTime();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 bOK = false;
                 // On any failure a fixed early time is returned with bOK false. IsEnableTimePeriod
